@@ -159,12 +159,10 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute
     {
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
     public sealed class RequireComponent : Attribute
     {
         public RequireComponent(Type requiredComponent)
@@ -172,7 +170,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Method)]
     public sealed class ContextMenu : Attribute
     {
         public ContextMenu(string itemName)
