@@ -91,5 +91,5 @@ namespace CytaRia.Scripts
         {
             m_Action = action;
         }
-    };
+    }
 }
